@@ -77,6 +77,8 @@ namespace ProgressStatusBar
 		public void UpdateValue (ProgressPanel ProgressPanel, int NewValue)
 		{
 			ProgressPanel.Value = NewValue;
+			// repaint so the bar shows the new value
+			Invalidate ();
 		}
 	}
 

@@ -36,6 +36,18 @@ public class Tests
 	}
 
 	[Fact]
+	public void UpdateValueRepaints ()
+	{
+		ProgressPanel p = new ProgressPanel { Width = 200, Value = 50 };
+		Show (p);
+		bool invalidated = false;
+		bar.Invalidated += delegate { invalidated = true; };
+		bar.UpdateValue (p, 75);
+		Assert.Equal (75, p.Value);
+		Assert.True (invalidated);
+	}
+
+	[Fact]
 	public void OtherPanelsRaiseDrawItem ()
 	{
 		ProgressPanel p = new ProgressPanel { Width = 200, Value = 1 };
