@@ -57,10 +57,12 @@ namespace ProgressStatusBar
 					// Only the width is scaled; the bar keeps the panel's left edge and height.
 					r.Width = NewWidth;
 
-					e.Graphics.FillRegion (ProgressBrush, new Region(r));
+					Region ProgressRegion = new Region(r);
+					e.Graphics.FillRegion (ProgressBrush, ProgressRegion);
 
-					// Each paint creates a new brush, so it is released here.
+					// Each paint creates a new brush and region, so both are released here.
 					ProgressBrush.Dispose ();
+					ProgressRegion.Dispose ();
 				}
 				else
 				 {
