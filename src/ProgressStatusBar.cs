@@ -50,7 +50,7 @@ namespace ProgressStatusBar
 				if (p.Value > p.Minimum)
 				{
 					// calculate a new width for the bar based on the current value
-					int NewWidth = (int) ((double) p.Value / (double) p.Maximum * p.Width);
+					int NewWidth = (int) ((double) p.Value / p.Maximum * p.Width);
 					Rectangle r = e.Bounds;
 
 					SolidBrush ProgressBrush = new SolidBrush (p.ForeColor);				
