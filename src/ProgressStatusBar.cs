@@ -57,12 +57,10 @@ namespace ProgressStatusBar
 					// Only the width is scaled; the bar keeps the panel's left edge and height.
 					r.Width = NewWidth;
 
-					Region ProgressRegion = new Region(r);
-					e.Graphics.FillRegion (ProgressBrush, ProgressRegion);
+					e.Graphics.FillRectangle (ProgressBrush, r);
 
-					// Each paint creates a new brush and region, so both are released here.
+					// Each paint creates a new brush, so it is released here.
 					ProgressBrush.Dispose ();
-					ProgressRegion.Dispose ();
 				}
 				else
 				 {
